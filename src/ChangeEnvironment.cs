@@ -105,7 +105,7 @@ public class ChangeEnvironment : MonoBehaviour
 	public void Yelllowish_red (){
 		
 		newColor = Color.yellow;
-		GetComponent<Renderer>().material.SetColor("_Color", Color.magenta);
+		GetComponent<Renderer>().material.SetColor("_Color", Color.red);
 
 		RenderSettings.fogColor = Color.Lerp(RenderSettings.fogColor, newColor, Time.deltaTime * smooth );
 	}

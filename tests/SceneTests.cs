@@ -50,7 +50,7 @@ public class SceneTests : IDisposable {
 		ScoreCount.gScore = 20;
 		Frames (1);
 		Assert.Equal (new[] { "particle1" }, ParticlesOn);
-		Assert.Equal (Color.magenta, PlayerColour);
+		Assert.Equal (Color.red, PlayerColour);
 		Assert.Equal (150 * 0.01f, scene.player.GetComponent<Rigidbody> ().velocity.z, 4);
 		Assert.Equal (1, Time.timeScale);
 	}
@@ -60,7 +60,7 @@ public class SceneTests : IDisposable {
 		int[] bandStarts = { 20, 101, 251, 401, 601, 801, 951, 1101, 1301, 1501, 2001 };
 		Color green = Environment.darkGreen;
 		// Magenta () keeps the colour that the band before it set.
-		Color[] colours = { Color.magenta, Color.blue, Color.blue, green, Color.magenta, Color.magenta, Color.yellow, Color.red, green, Color.gray, Color.white };
+		Color[] colours = { Color.red, Color.blue, Color.blue, green, Color.magenta, Color.magenta, Color.yellow, Color.red, green, Color.gray, Color.white };
 		for (int band = 0; band < bandStarts.Length; band++) {
 			ScoreCount.gScore = bandStarts[band];
 			Frames (1);
