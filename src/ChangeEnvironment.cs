@@ -102,7 +102,7 @@ public class ChangeEnvironment : MonoBehaviour
 		GetComponent<Renderer>().material.SetColor("_Color", darkGreen);
 		RenderSettings.fogColor = Color.Lerp(RenderSettings.fogColor, newColor, Time.deltaTime * smooth );
 	}
-	public void Yelllowish_red (){
+	public void Yellowish_red (){
 		
 		newColor = Color.yellow;
 		GetComponent<Renderer>().material.SetColor("_Color", Color.red);
@@ -191,7 +191,7 @@ public class ChangeEnvironment : MonoBehaviour
 			
 			// The colour call runs every step while in the band, keeping the fog lerp moving; only
 			// the block guarded by Switcher runs once.
-			Yelllowish_red();
+			Yellowish_red();
 
 			// Entry into the first band needs Switcher false, which is its default, so a start at
 			// 20 to 100 triggers immediately.
