@@ -9,14 +9,14 @@ using UnityEngine.UI;
 public class FadeTrigger : MonoBehaviour {
 	
 	private AudioManager audioManagerScript;
-	public GameObject spawnZone;
+	public GameObject musicManager;
 	// Use this for initialization
 	void Start () {
 		
 		// Requires an object named "Music Manager" with an AudioManager component; otherwise Start
 		// throws.
-		spawnZone = GameObject.Find ("Music Manager");
-		audioManagerScript = spawnZone.GetComponent<AudioManager> ();
+		musicManager = GameObject.Find ("Music Manager");
+		audioManagerScript = musicManager.GetComponent<AudioManager> ();
 		
 	}
 	
