@@ -37,8 +37,8 @@ public class FadeTrigger : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Halves alpha per second, so a full fade from 1 takes about two seconds; it stops once alpha
-	/// reaches 0.
+	/// Lowers alpha by 0.5 per second, so a full fade from 1 takes about two seconds; it stops once
+	/// alpha reaches 0.
 	/// </summary>
 	IEnumerator DoFade()
 	{
